@@ -292,6 +292,7 @@ public class HKTutorialMapDemoLevel : MonoBehaviour
 		if (Application.platform == RuntimePlatform.Android) {
 			systemLanguage = AppControllerBinding.GetSystemLanguageAndroid();
 			systemLanguage = systemLanguage.ToUpper();
+			Singleton<HKMonoDevelopSingleton>.Instance.systemLanguageIs = systemLanguage;
 		}
 		PlayerPrefs.SetString("PreviousScene", Application.loadedLevelName);
 		// Known screens are matched by exact pixel count. For example, 1024 × 768 = 786432, and
@@ -390,6 +391,33 @@ public class HKTutorialMapDemoLevel : MonoBehaviour
 
 	public virtual String GetTutorialDescription(int _message)
 	{
+		IDictionary iDictionary2 = GetTutorialLanguage();
+		IDictionary iDictionary3 = iDictionary2["tutorial"] as IDictionary;
+		IList iList1 = iDictionary3["MapScreen"] as IList;
+		// _message indexes the MapScreen list directly, so an index outside the list throws.
+		object obj1 = iList1[_message];
+		if (!(obj1 is String)) {
+			obj1 = RuntimeServices.Coerce(obj1, typeof(String));
+		}
+		String str1 = (String)obj1;
+		String str2 = null;
+		String[] text_and_image_translation = new String[]{"Hello Kitty", "Cinnamoroll", "My Melody", "Badtz Maru", "Keroppi", "Lala", "Kiki", "Pom Pom Purin", "Mary White", "George White", "Mimi", "Dear Daniel", "Chococat"};
+		// Character names are swapped only for SuperLifeAdventures. Replace changes every
+		// occurrence of each name found.
+		if (Singleton<HKMonoDevelopSingleton>.Instance.currentGameName == HKMonoDevelopSingleton.GameName.SuperLifeAdventures) {
+			for (int i = 0; i < text_and_image_translation.Length; i++) {
+				if (str1.Contains(text_and_image_translation[i])) {
+					str2 = Singleton<HKMonoDevelopSingleton>.Instance.PrettyPetCharacterName(text_and_image_translation[i]);
+					str1 = str1.Replace(text_and_image_translation[i], str2);
+				}
+			}
+		}
+		return str1;
+	}
+
+	// The language table of systemLanguageIs, used by the tutorial's descriptions and messages.
+	public virtual IDictionary GetTutorialLanguage()
+	{
 		IDictionary iDictionary1 = Singleton<HKMonoDevelopSingleton>.Instance._LocalizationData;
 		String text = Singleton<HKMonoDevelopSingleton>.Instance.systemLanguageIs;
 		IDictionary iDictionary2 = null;
@@ -432,27 +460,7 @@ public class HKTutorialMapDemoLevel : MonoBehaviour
 				}
 			}
 		}
-		IDictionary iDictionary3 = iDictionary2["tutorial"] as IDictionary;
-		IList iList1 = iDictionary3["MapScreen"] as IList;
-		// _message indexes the MapScreen list directly, so an index outside the list throws.
-		object obj1 = iList1[_message];
-		if (!(obj1 is String)) {
-			obj1 = RuntimeServices.Coerce(obj1, typeof(String));
-		}
-		String str1 = (String)obj1;
-		String str2 = null;
-		String[] text_and_image_translation = new String[]{"Hello Kitty", "Cinnamoroll", "My Melody", "Badtz Maru", "Keroppi", "Lala", "Kiki", "Pom Pom Purin", "Mary White", "George White", "Mimi", "Dear Daniel", "Chococat"};
-		// Character names are swapped only for SuperLifeAdventures. Replace changes every
-		// occurrence of each name found.
-		if (Singleton<HKMonoDevelopSingleton>.Instance.currentGameName == HKMonoDevelopSingleton.GameName.SuperLifeAdventures) {
-			for (int i = 0; i < text_and_image_translation.Length; i++) {
-				if (str1.Contains(text_and_image_translation[i])) {
-					str2 = Singleton<HKMonoDevelopSingleton>.Instance.PrettyPetCharacterName(text_and_image_translation[i]);
-					str1 = str1.Replace(text_and_image_translation[i], str2);
-				}
-			}
-		}
-		return str1;
+		return iDictionary2;
 	}
 
 	public virtual void Main()

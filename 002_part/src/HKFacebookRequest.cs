@@ -107,6 +107,7 @@ public class HKFacebookRequest : MonoBehaviour
 	public void ShareScoreInFacebook()
 	{
 		Debug.LogError("share score in facebbok...");
+		HKMonoDevelopSingleton.Instance.canShareMessage = true;
 		if (!FB.IsLoggedIn) {
 			// It is not logged in. Inits the login process.
 			FbLogin();

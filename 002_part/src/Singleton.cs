@@ -1,0 +1,25 @@
+using UnityEngine;
+
+/// <summary>
+/// The one object of the game that carries T. Instance finds it in the scene or makes it, and it is
+/// kept across scene loads.
+/// </summary>
+public class Singleton<T> : MonoBehaviour where T : MonoBehaviour
+{
+	private static T instance;
+
+	public static T Instance
+	{
+		get {
+			if (instance == null) {
+				instance = (T)FindObjectOfType(typeof(T));
+				if (instance == null) {
+					GameObject gameObject1 = new GameObject(typeof(T).Name);
+					DontDestroyOnLoad(gameObject1);
+					instance = gameObject1.AddComponent<T>();
+				}
+			}
+			return instance;
+		}
+	}
+}
