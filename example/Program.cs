@@ -1,7 +1,6 @@
 // Plays the engine's part: builds the scene of both parts' scripts in code, runs frames, and delivers
 // each line of standard input with SendMessage, as a tap or a native plug-in message reaches a script.
 using System;
-using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;

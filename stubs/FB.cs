@@ -2,7 +2,6 @@
 // in a stand-in user, prints what is posted or asked, and answers each callback at once with JSON.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Text.Json;
 using UnityEngine;
 
