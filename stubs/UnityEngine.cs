@@ -275,7 +275,15 @@ namespace UnityEngine
 
 		public Coroutine StartCoroutine(string methodName)
 		{
-			return StartCoroutine((IEnumerator)GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(this, null));
+			Coroutine coroutine = StartCoroutine((IEnumerator)GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(this, null));
+			coroutine.name = methodName;
+			return coroutine;
+		}
+
+		public void StopCoroutine(string methodName)
+		{
+			foreach (Coroutine coroutine in Engine.coroutines.Where(c => c.owner == this && c.name == methodName))
+				coroutine.done = true;
 		}
 	}
 
@@ -295,13 +303,14 @@ namespace UnityEngine
 	{
 		internal MonoBehaviour owner;
 		internal IEnumerator routine;
+		internal string name;
 		internal float wait;
 		internal bool endOfFrame;
 		internal bool done;
 
 		internal void Step()
 		{
-			if (owner.destroyed || !owner.gameObject.activeInHierarchy || !routine.MoveNext()) {
+			if (done || owner.destroyed || !owner.gameObject.activeInHierarchy || !routine.MoveNext()) {
 				done = true;
 				return;
 			}
@@ -473,6 +482,7 @@ namespace UnityEngine
 		/// <summary>What the device holds: "class.method" to the last arguments.</summary>
 		public static readonly Dictionary<string, string> device = new Dictionary<string, string>();
 		protected readonly string className;
+		static bool onUiThread;
 
 		public AndroidJavaObject(string className) { this.className = className; }
 
@@ -483,6 +493,14 @@ namespace UnityEngine
 
 		public void Call(string methodName, params object[] args)
 		{
+			if (methodName == "runOnUiThread") {
+				onUiThread = true;
+				try { ((AndroidJavaRunnable)args[0])(); } finally { onUiThread = false; }
+				return;
+			}
+			// As on Android, a view may be changed on the UI thread alone.
+			if (className.Contains("getDecorView()") && !onUiThread)
+				throw new AndroidJavaException("android.view.ViewRootImpl$CalledFromWrongThreadException: Only the original thread that created a view hierarchy can touch its views.");
 			string key = className + "." + methodName, value = string.Join(", ", args);
 			if (!device.TryGetValue(key, out string old) || old != value)
 				Debug.Log("Android " + key + "(" + value + ")");
@@ -495,6 +513,13 @@ namespace UnityEngine
 		}
 
 		public void Dispose() { Debug.Log("Android " + className + " released"); }
+	}
+
+	public delegate void AndroidJavaRunnable();
+
+	public class AndroidJavaException : Exception
+	{
+		public AndroidJavaException(string message) : base(message) { }
 	}
 
 	public class AndroidJavaClass : AndroidJavaObject

@@ -53,7 +53,7 @@ public class AgeStore : MonoBehaviour {
 		showNumberSecond.Text = secondNumber.ToString();
 		answer = (firstNumber + secondNumber);
 		popUp.SetActive (true);
-		StartCoroutine (ScreenScaleTransform (popUp.transform, 0.5f, popUp.transform.position, new Vector3 (1, 1, 1)));
+		StartCoroutine (ScreenScaleTransform (popUp.transform, 0.5f, popUp.transform.localScale, new Vector3 (1, 1, 1)));
 	}
 	
 	
@@ -174,7 +174,7 @@ public class AgeStore : MonoBehaviour {
 		// The pop-up closes whether the answer was right or wrong, so a wrong answer needs a new
 		// show with new numbers.
 		StartCoroutine (HidePopUp ());
-		StartCoroutine (ScreenScaleTransform (popUp.transform, 0.5f, popUp.transform.position, new Vector3 (0f, 0f, 0f)));
+		StartCoroutine (ScreenScaleTransform (popUp.transform, 0.5f, popUp.transform.localScale, new Vector3 (0f, 0f, 0f)));
 	}
 	    
 	IEnumerator ScreenScaleTransform (Transform transform, float time, Vector3 fromPos, Vector3 toPos)

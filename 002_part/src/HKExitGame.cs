@@ -10,7 +10,7 @@ public class HKExitGame : MonoBehaviour {
 
 	public void  ShowExitPopUp()
 	{
-		StartCoroutine (ScreenScaleTransform (transform, 0.5f, transform.position, new Vector3 (1, 1, 1)));
+		StartCoroutine (ScreenScaleTransform (transform, 0.5f, transform.localScale, new Vector3 (1, 1, 1)));
 	}
 
 	    
@@ -25,7 +25,7 @@ public class HKExitGame : MonoBehaviour {
 	    {
 
 		// Scaling to zero only hides it visually. The object stays active.
-		StartCoroutine (ScreenScaleTransform (transform, 0.5f, transform.position, new Vector3 (0, 0, 0)));
+		StartCoroutine (ScreenScaleTransform (transform, 0.5f, transform.localScale, new Vector3 (0, 0, 0)));
 	    }
 		
 		IEnumerator ScreenScaleTransform (Transform transform, float time, Vector3 fromPos, Vector3 toPos)

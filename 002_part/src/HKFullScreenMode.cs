@@ -13,6 +13,7 @@ public class HKFullScreenMode : MonoBehaviour {
 	private const int SYSTEM_UI_FLAG_LAYOUT_HIDE_NAVIGATION = 0x00000200;
 	private const int SYSTEM_UI_FLAG_LAYOUT_FULLSCREEN = 0x00000400;
 
+	private AndroidJavaObject activity;
 	private AndroidJavaObject decorView;
 	
 	public void Start() {
@@ -20,6 +21,7 @@ public class HKFullScreenMode : MonoBehaviour {
 		// Gets the window's decor view through the Unity player activity, which is where system UI
 		// visibility is set.
 		AndroidJavaObject currentActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
+		activity = currentActivity;
 		AndroidJavaObject window = currentActivity.Call<AndroidJavaObject>("getWindow");
 		decorView = window.Call<AndroidJavaObject>("getDecorView");
 		TurnImmersiveModeOn();
@@ -35,11 +37,12 @@ public class HKFullScreenMode : MonoBehaviour {
 	public void TurnImmersiveModeOn() {
 		// Sticky immersive mode lets a swipe show the bars for a moment without leaving immersive
 		// mode.
-		decorView.Call("setSystemUiVisibility", SYSTEM_UI_FLAG_IMMERSIVE_STICKY | SYSTEM_UI_FLAG_HIDE_NAVIGATION | SYSTEM_UI_FLAG_FULLSCREEN);
+		// Views may be changed on the UI thread alone, not on the Unity player's.
+		activity.Call("runOnUiThread", new AndroidJavaRunnable(() => decorView.Call("setSystemUiVisibility", SYSTEM_UI_FLAG_IMMERSIVE_STICKY | SYSTEM_UI_FLAG_HIDE_NAVIGATION | SYSTEM_UI_FLAG_FULLSCREEN)));
 	}
 	
 	private void TurnImmersiveModeOff() {
-		decorView.Call("setSystemUiVisibility", SYSTEM_UI_FLAG_LAYOUT_FULLSCREEN | SYSTEM_UI_FLAG_LAYOUT_HIDE_NAVIGATION | SYSTEM_UI_FLAG_LAYOUT_STABLE);
+		activity.Call("runOnUiThread", new AndroidJavaRunnable(() => decorView.Call("setSystemUiVisibility", SYSTEM_UI_FLAG_LAYOUT_FULLSCREEN | SYSTEM_UI_FLAG_LAYOUT_HIDE_NAVIGATION | SYSTEM_UI_FLAG_LAYOUT_STABLE)));
 	}
 
 	private void OnDestroy() {

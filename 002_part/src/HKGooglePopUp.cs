@@ -27,7 +27,7 @@ public class HKGooglePopUp : MonoBehaviour {
 	private string gamehelper_unknown_error = "Unknown error.";
 
 
-	private string app_misconfigured = "The application is incorrectly configured.\\nCheck that the package name and signing\\ncertificate match the client ID created in\\nDeveloper Console. Also, if the application\\nis Also, if the application is not yet published,\\ncheck that the account you are trying to sign\\ncheck that the account you are trying to sign\\nin with is listed as a tester account.\\nSee logs for more information.";
+	private string app_misconfigured = "The application is incorrectly configured.\\nCheck that the package name and signing\\ncertificate match the client ID created in\\nDeveloper Console. Also, if the application\\nis not yet published,\\ncheck that the account you are trying to sign\\nin with is listed as a tester account.\\nSee logs for more information.";
 
 
 	private string sign_in_failed = "Failed to sign in. Please check\\nyour network connection and try again.";
@@ -47,9 +47,9 @@ public class HKGooglePopUp : MonoBehaviour {
 	public void ShowGoogleError(string glpls)
 	{
 		Debug.LogError ("Show Google Error...." + glpls);
-		// Unlike the other keys, this branch does not call ActiveButton. It only turns off Google
-		// login and sets the text, and temp keeps its earlier value.
+		// Beside showing its message, this key also turns off Google login.
 		if (glpls == "signin_other_error") {
+			ActiveButton ();
 			HKMonoDevelopSingleton.Instance.canGoogleLogin = false;
 			showText.Size = 35;
 			showText.Text = signin_other_error;
@@ -108,6 +108,7 @@ public class HKGooglePopUp : MonoBehaviour {
 
 	public void CloseButton()
 	{
+		StopCoroutine ("DelayInPopup");
 		showText.Text = string.Empty;
 		popUp.SetActive (false);
 		frameInner.SetActive (false);
