@@ -67,7 +67,7 @@ public class HKTutorialMapDemoLevel : MonoBehaviour
 
 	public GameObject moreAppConfirmScreen;
 
-	private bool isTouchTheBall;
+	private bool isPaused;
 
 	public GameObject tutorialFirstBgObject;
 
@@ -121,16 +121,13 @@ public class HKTutorialMapDemoLevel : MonoBehaviour
 				// Second press after a pause: resume play and hide the prompt. Time.timeScale must
 				// go back to 1 here because HitBall sets it to 0.
 				isLoadScene = 0;
-				((BoxCollider)tutorialScreenButton.gameObject.GetComponent(typeof(BoxCollider)))
-					.enabled = false;
+				tutorialScreenButton.gameObject.GetComponent<BoxCollider>().enabled = false;
 				confirmUiBg.SetActive(false);
 				Time.timeScale = 1;
 			} else {
 				if (isLoadScene == 1) {
-					((BoxCollider)tutorialScreenButton.gameObject.GetComponent(typeof(BoxCollider)))
-						.enabled = false;
-					GameObject gameObject1 = GameObject.Find("UI");
-					gameObject1.SendMessage("LoadLoadingScene");
+					tutorialScreenButton.gameObject.GetComponent<BoxCollider>().enabled = false;
+					GameObject.Find("UI").SendMessage("LoadLoadingScene");
 				}
 			}
 		}
@@ -142,50 +139,49 @@ public class HKTutorialMapDemoLevel : MonoBehaviour
 		int height, 
 		GameObject parentObj)
 	{
-		TextAsset textAsset1 = Resources.Load(bgPath) as TextAsset;
+		TextAsset textAsset = Resources.Load(bgPath) as TextAsset;
 		// LoadImage replaces the texture's size with that of the decoded image. The width and
 		// height passed in only set the starting size.
-		Texture2D texture2D1 = new Texture2D(width, height, TextureFormat.RGBA32, false);
-		texture2D1.LoadImage(textAsset1.bytes);
-		tk2dSpriteCollectionSize tk2dSpriteCol;
-        tk2dSpriteCol = tk2dSpriteCollectionSize.Explicit(texture2D1.width, texture2D1.height);
-		tk2dSpriteCol.pixelsPerMeter = 1;
+		Texture2D texture = new Texture2D(width, height, TextureFormat.RGBA32, false);
+		texture.LoadImage(textAsset.bytes);
+		tk2dSpriteCollectionSize spriteCollectionSize = tk2dSpriteCollectionSize.Explicit(texture.width, texture.height);
+		spriteCollectionSize.pixelsPerMeter = 1;
 		// Integer division. A 591 by 404 image gives orthoSize 202 and a centre pivot of (295,
 		// 202).
-		tk2dSpriteCol.orthoSize = texture2D1.height / 2;
-		GameObject gameObject1 = tk2dSprite.CreateFromTexture(texture2D1, tk2dSpriteCol, new Rect(0, 0, texture2D1.width, texture2D1.height), new Vector2(texture2D1.width / 2, texture2D1.height / 2));
-		gameObject1.transform.parent = parentObj.transform;
-		gameObject1.transform.localPosition = new Vector3(0, 0, 0);
-		gameObject1.transform.localScale = new Vector3(0.5f, 0.5f, 0.5f);
-		gameObject1.name = bgPath;
+		spriteCollectionSize.orthoSize = texture.height / 2;
+		GameObject background = tk2dSprite.CreateFromTexture(texture, spriteCollectionSize, new Rect(0, 0, texture.width, texture.height), new Vector2(texture.width / 2, texture.height / 2));
+		background.transform.parent = parentObj.transform;
+		background.transform.localPosition = Vector3.zero;
+		background.transform.localScale = new Vector3(0.5f, 0.5f, 0.5f);
+		background.name = bgPath;
 		// CreateFromTexture leaves an object named "SpriteCollection". Renaming it and moving it
 		// under the parent means the next call's Find gets its own object and not this one.
-		GameObject gameObject2 = GameObject.Find("SpriteCollection");
-		if (gameObject2 != null) {
-			gameObject2.name = RuntimeServices.op_Addition(bgPath, "/SpriteCollection");
-			gameObject2.transform.parent = parentObj.transform;
+		GameObject spriteCollection = GameObject.Find("SpriteCollection");
+		if (spriteCollection != null) {
+			spriteCollection.name = bgPath + "/SpriteCollection";
+			spriteCollection.transform.parent = parentObj.transform;
 		}
 	}
 
 	public virtual void OnEscapeButtonClick()
 	{
-		GameObject gameObject1 = GameObject.Find("UI");
-		if (isTouchTheBall) {
-			isTouchTheBall = false;
-			gameObject1.SendMessage("ResumeButtonPressed");
+		GameObject ui = GameObject.Find("UI");
+		if (isPaused) {
+			isPaused = false;
+			ui.SendMessage("ResumeButtonPressed");
 		} else {
 			// Pausing only happens when the UI object exists. OnClickResume clears the flag so
 			// that the next escape pauses again.
-			if (!isTouchTheBall && !(gameObject1 == null)) {
-				isTouchTheBall = true;
-				gameObject1.SendMessage("PlayPauseButton");
+			if (!isPaused && ui != null) {
+				isPaused = true;
+				ui.SendMessage("PlayPauseButton");
 			}
 		}
 	}
 
 	public virtual void OnClickResume()
 	{
-		isTouchTheBall = false;
+		isPaused = false;
 	}
 
 	public virtual void OnClickYes()
@@ -196,15 +192,13 @@ public class HKTutorialMapDemoLevel : MonoBehaviour
 	public virtual void OnClickNo()
 	{
 		// Hidden by zero scale, so the screen stays active.
-		moreAppConfirmScreen.transform.localScale = new Vector3(0, 0, 0);
+		moreAppConfirmScreen.transform.localScale = Vector3.zero;
 	}
 
 	public virtual void TouchBall()
 	{
-		((BoxCollider)tutorialScreenButton.gameObject.GetComponent(typeof(BoxCollider)))
-			.enabled = false;
-		GameObject gameObject1 = GameObject.FindGameObjectWithTag("Paddle");
-		gameObject1.SendMessage("MoveBall");
+		tutorialScreenButton.gameObject.GetComponent<BoxCollider>().enabled = false;
+		GameObject.FindGameObjectWithTag("Paddle").SendMessage("MoveBall");
 		circleAndHand.SetActive(false);
 		confirmUiBg.SetActive(false);
 	}
@@ -218,26 +212,22 @@ public class HKTutorialMapDemoLevel : MonoBehaviour
 		// Freezes physics and coroutines that use scaled time until StartTutorialMap puts
 		// timeScale back to 1.
 		Time.timeScale = 0;
-		((BoxCollider)tutorialScreenButton.gameObject.GetComponent(typeof(BoxCollider)))
-			.enabled = true;
+		tutorialScreenButton.gameObject.GetComponent<BoxCollider>().enabled = true;
 		confirmUiBg.SetActive(true);
 		Singleton<HKMonoDevelopSingleton>.Instance.AssignNameToText("movethepaddle");
 	}
 
 	public virtual IEnumerator LoadScene()
 	{
-		((BoxCollider)tutorialScreenButton.gameObject.GetComponent(typeof(BoxCollider)))
-			.enabled = true;
+		tutorialScreenButton.gameObject.GetComponent<BoxCollider>().enabled = true;
 		isLoadScene = 1;
 		Debug.Log("In loadScene GameOver..........");
 		confirmUiBg.SetActive(true);
 		Singleton<HKMonoDevelopSingleton>.Instance.AssignNameToText("realthing");
-		WaitForSeconds intro_pause = new WaitForSeconds(5f);
-        // WaitForSeconds counts scaled time, so this wait only runs down while Time.timeScale is
-        // above zero.
-        yield return intro_pause;
-		GameObject gameOverScene = GameObject.Find("UI");
-		gameOverScene.SendMessage("LoadLoadingScene");
+		// WaitForSeconds counts scaled time, so this wait only runs down while Time.timeScale is
+		// above zero.
+		yield return new WaitForSeconds(5f);
+		GameObject.Find("UI").SendMessage("LoadLoadingScene");
 	}
 
 	public virtual void OnFirstTouch()
@@ -327,16 +317,12 @@ public class HKTutorialMapDemoLevel : MonoBehaviour
 								stage = "Stage800x480";
 								HKMonoDevelopSingleton._deviceNumber = 4;
 							} else {
-								int num1 = Screen.height;
-								float num2 = num1 * 1f;
-								int num3 = Screen.width;
-								float num4 = num3 * 1f;
 								// Height over width, rounded to two decimals. For example, 720 by
 								// 1280 gives 1.78, which selects StageIphone5. Bands are tested in
 								// order, so 1.35 falls in the iPad band and 1.55 in the iPhone
 								// band. Anything below 1.2, such as a landscape screen, or above
 								// 1.85 falls to Stage800x480.
-								float aspect = Mathf.Round(num2 / num4 * 100) / 100;
+								float aspect = Mathf.Round((float)Screen.height / Screen.width * 100) / 100;
 								if (!(aspect < 1.2f) && !(aspect > 1.35f)) {
 									HKMonoDevelopSingleton._deviceNumber = 1;
 									tk2dSystem.CurrentPlatform = "2x";
@@ -366,14 +352,12 @@ public class HKTutorialMapDemoLevel : MonoBehaviour
 		}
 		// Seeds saved data only on first run. An existing save is never overwritten.
 		if (!PlayerPrefs.HasKey("HKGameDetails")) {
-			TextAsset textAsset1 = (TextAsset)Resources.Load("GameData/HKGameDetails", typeof(TextAsset));
-			string text1 = textAsset1.text;
-			PlayerPrefs.SetString("HKGameDetails", text1);
+			TextAsset gameDetails = (TextAsset)Resources.Load("GameData/HKGameDetails", typeof(TextAsset));
+			PlayerPrefs.SetString("HKGameDetails", gameDetails.text);
 		}
 		if (!PlayerPrefs.HasKey("HKFurnitureUserDetails")) {
-			TextAsset textAsset2 = (TextAsset)Resources.Load("GameData/HKFurnitureUserData", typeof(TextAsset));
-			string text2 = textAsset2.text;
-			PlayerPrefs.SetString("HKFurnitureUserDetails", text2);
+			TextAsset furnitureUserData = (TextAsset)Resources.Load("GameData/HKFurnitureUserData", typeof(TextAsset));
+			PlayerPrefs.SetString("HKFurnitureUserDetails", furnitureUserData.text);
 		}
 		PlayerPrefs.SetString("Stage", stage);
 		Singleton<HKLifeDataManager>.Instance.getTime();
@@ -389,68 +373,65 @@ public class HKTutorialMapDemoLevel : MonoBehaviour
 		systemLanguage = Singleton<HKMonoDevelopSingleton>.Instance.systemLanguageIs;
 	}
 
-	public virtual String GetTutorialDescription(int _message)
+	public virtual String GetTutorialDescription(int messageIndex)
 	{
-		IDictionary iDictionary2 = GetTutorialLanguage();
-		IDictionary iDictionary3 = iDictionary2["tutorial"] as IDictionary;
-		IList iList1 = iDictionary3["MapScreen"] as IList;
-		// _message indexes the MapScreen list directly, so an index outside the list throws.
-		object obj1 = iList1[_message];
-		if (!(obj1 is String)) {
-			obj1 = RuntimeServices.Coerce(obj1, typeof(String));
+		IDictionary tutorial = GetTutorialLanguage()["tutorial"] as IDictionary;
+		IList mapScreenMessages = tutorial["MapScreen"] as IList;
+		// messageIndex indexes the MapScreen list directly, so an index outside the list throws.
+		object entry = mapScreenMessages[messageIndex];
+		if (!(entry is String)) {
+			entry = RuntimeServices.Coerce(entry, typeof(String));
 		}
-		String str1 = (String)obj1;
-		String str2 = null;
-		String[] text_and_image_translation = new String[]{"Hello Kitty", "Cinnamoroll", "My Melody", "Badtz Maru", "Keroppi", "Lala", "Kiki", "Pom Pom Purin", "Mary White", "George White", "Mimi", "Dear Daniel", "Chococat"};
+		String description = (String)entry;
+		String[] characterNames = new String[]{"Hello Kitty", "Cinnamoroll", "My Melody", "Badtz Maru", "Keroppi", "Lala", "Kiki", "Pom Pom Purin", "Mary White", "George White", "Mimi", "Dear Daniel", "Chococat"};
 		// Character names are swapped only for SuperLifeAdventures. Replace changes every
 		// occurrence of each name found.
 		if (Singleton<HKMonoDevelopSingleton>.Instance.currentGameName == HKMonoDevelopSingleton.GameName.SuperLifeAdventures) {
-			for (int i = 0; i < text_and_image_translation.Length; i++) {
-				if (str1.Contains(text_and_image_translation[i])) {
-					str2 = Singleton<HKMonoDevelopSingleton>.Instance.PrettyPetCharacterName(text_and_image_translation[i]);
-					str1 = str1.Replace(text_and_image_translation[i], str2);
+			for (int i = 0; i < characterNames.Length; i++) {
+				if (description.Contains(characterNames[i])) {
+					description = description.Replace(characterNames[i], Singleton<HKMonoDevelopSingleton>.Instance.PrettyPetCharacterName(characterNames[i]));
 				}
 			}
 		}
-		return str1;
+		return description;
 	}
 
 	// The language table of systemLanguageIs, used by the tutorial's descriptions and messages.
 	public virtual IDictionary GetTutorialLanguage()
 	{
-		IDictionary iDictionary1 = Singleton<HKMonoDevelopSingleton>.Instance._LocalizationData;
+		IDictionary localizationData = Singleton<HKMonoDevelopSingleton>.Instance._LocalizationData;
 		String text = Singleton<HKMonoDevelopSingleton>.Instance.systemLanguageIs;
-		IDictionary iDictionary2 = null;
+		IDictionary languageTable = null;
 		// Matches are exact and case-sensitive. Any unlisted language uses the "EN" table. Note
 		// that Korean reads the "KR" table.
 		if (text == "French" || text == "FR") {
-			iDictionary2 = ((iDictionary1["FR"] as IDictionary));
+			languageTable = localizationData["FR"] as IDictionary;
 		} else {
 			if (text == "German" || text == "GE" || text == "de" || text == "DE") {
-				iDictionary2 = ((iDictionary1["GE"] as IDictionary));
+				languageTable = localizationData["GE"] as IDictionary;
 			} else {
 				if (text == "Italiano" || text == "IT") {
-					iDictionary2 = ((iDictionary1["IT"] as IDictionary));
+					languageTable = localizationData["IT"] as IDictionary;
 				} else {
 					if (text == "Portuguese" || text == "PT") {
-						iDictionary2 = ((iDictionary1["PT"] as IDictionary));
+						languageTable = localizationData["PT"] as IDictionary;
 					} else {
 						if (text == "Spanish" || text == "ES") {
-							iDictionary2 = ((iDictionary1["ES"] as IDictionary));
+							languageTable = localizationData["ES"] as IDictionary;
 						} else {
 							if (text == "Japanese" || text == "JA" || text == "JP" || text == "ja" || text == "jp") {
-								iDictionary2 = ((iDictionary1["JP"] as IDictionary));
+								languageTable = localizationData["JP"] as IDictionary;
 							} else {
 								if (text == "Korean" || text == "KO" || text == "ko") {
-									iDictionary2 = ((iDictionary1["KR"] as IDictionary));
+									languageTable = localizationData["KR"] as IDictionary;
 								} else {
 									if (text == "TraditionalChinese" || text == "TC" || text == "zh-Hant" || text == "ZH-HANT") {
-										iDictionary2 = ((iDictionary1["TC"] as IDictionary));
+										languageTable = localizationData["TC"] as IDictionary;
 									} else {
 										if (text == "Chinese" || text == "SC" || text == "zh-Hans" || text == "ZH-HANS") {
-											iDictionary2 = ((iDictionary1["SC"] as IDictionary));
+											languageTable = localizationData["SC"] as IDictionary;
 										} else {
-											iDictionary2 = ((iDictionary1["EN"] as IDictionary));
+											languageTable = localizationData["EN"] as IDictionary;
 										}
 									}
 								}
@@ -460,7 +441,7 @@ public class HKTutorialMapDemoLevel : MonoBehaviour
 				}
 			}
 		}
-		return iDictionary2;
+		return languageTable;
 	}
 
 	public virtual void Main()

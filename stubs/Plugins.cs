@@ -10,8 +10,6 @@ namespace Boo.Lang.Runtime
 {
 	public static class RuntimeServices
 	{
-		public static string op_Addition(string lhs, string rhs) { return lhs + rhs; }
-
 		public static object Coerce(object value, Type toType) { return Convert.ChangeType(value, toType, CultureInfo.InvariantCulture); }
 	}
 }

@@ -451,6 +451,10 @@ namespace UnityEngine
 
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
 
+		public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
+
+		public static Vector3 one { get { return new Vector3(1, 1, 1); } }
+
 		public static Vector3 Lerp(Vector3 a, Vector3 b, float t)
 		{
 			t = Mathf.Clamp01(t);
