@@ -10,7 +10,7 @@ public class HKGooglePopUp : MonoBehaviour {
 	public GameObject popUp;
 	public GameObject frameInner;
 	public GameObject button;
-	private Vector3 temp;
+	private Vector3 popUpPosition;
 
 	/// <summary>
 	/// Here "\\n" is a backslash followed by n in the string, not a newline character. The Tapjoy
@@ -44,57 +44,57 @@ public class HKGooglePopUp : MonoBehaviour {
 		button.SetActive (false);
 	}
 
-	public void ShowGoogleError(string glpls)
+	public void ShowGoogleError(string errorKey)
 	{
-		Debug.LogError ("Show Google Error...." + glpls);
+		Debug.LogError ("Show Google Error...." + errorKey);
 		// Beside showing its message, this key also turns off Google login.
-		if (glpls == "signin_other_error") {
+		if (errorKey == "signin_other_error") {
 			ActiveButton ();
 			HKMonoDevelopSingleton.Instance.canGoogleLogin = false;
 			showText.Size = 35;
 			showText.Text = signin_other_error;
 			// Longer messages get size 28 and y 210. Shorter ones get size 35 or 40 and y 160.
-			temp.y = 160;
-		} else if (glpls == "gamehelper_sign_in_failed") {
-			// ActiveButton copies the current position into temp, so it must run before temp.y is
-			// set or the new y would be overwritten.
+			popUpPosition.y = 160;
+		} else if (errorKey == "gamehelper_sign_in_failed") {
+			// ActiveButton copies the current position into popUpPosition, so it must run before
+			// popUpPosition.y is set or the new y would be overwritten.
 			ActiveButton ();
 			showText.Size = 35;
-			temp.y = 160;
+			popUpPosition.y = 160;
 			showText.Text = gamehelper_sign_in_failed;
-		} else if (glpls == "gamehelper_app_misconfigured") {
+		} else if (errorKey == "gamehelper_app_misconfigured") {
 			ActiveButton ();
 			showText.Size = 28;
 			showText.Text = gamehelper_app_misconfigured;
-			temp.y = 210;
-		} else if (glpls == "gamehelper_license_failed") {
+			popUpPosition.y = 210;
+		} else if (errorKey == "gamehelper_license_failed") {
 			ActiveButton ();
 			showText.Size = 40;
-			temp.y = 160;
+			popUpPosition.y = 160;
 			showText.Text = gamehelper_license_failed;
-		} else if (glpls == "gamehelper_unknown_error") {
+		} else if (errorKey == "gamehelper_unknown_error") {
 			ActiveButton ();
 			showText.Size = 40;
-			temp.y = 160;
+			popUpPosition.y = 160;
 			showText.Text = gamehelper_unknown_error;
-		} else if (glpls == "app_misconfigured") {
+		} else if (errorKey == "app_misconfigured") {
 			ActiveButton();
 			showText.Size = 28;
 			showText.Text = app_misconfigured;
-			temp.y = 210;
-		} else if (glpls == "sign_in_failed") {
+			popUpPosition.y = 210;
+		} else if (errorKey == "sign_in_failed") {
 			ActiveButton();
 			showText.Size = 35;
 			showText.Text = sign_in_failed;
-			temp.y = 160;
-		} else if (glpls == "license_failed") {
+			popUpPosition.y = 160;
+		} else if (errorKey == "license_failed") {
 			ActiveButton();
 			showText.Size = 40;
 			showText.Text = license_failed;
-			temp.y = 160;
+			popUpPosition.y = 160;
 		} 
-		// An unknown key changes no text but still moves the pop-up to the last stored temp.
-		popUp.transform.position = temp;
+		// An unknown key changes no text but still moves the pop-up to the last stored position.
+		popUp.transform.position = popUpPosition;
 	}
 
 	public void ActiveButton()
@@ -102,7 +102,7 @@ public class HKGooglePopUp : MonoBehaviour {
 		popUp.SetActive (true);
 		frameInner.SetActive (true);
 		showText.gameObject.SetActive (true);
-		temp = popUp.transform.position;
+		popUpPosition = popUp.transform.position;
 		button.SetActive (true);
 	}
 
@@ -122,7 +122,7 @@ public class HKGooglePopUp : MonoBehaviour {
 		popUp.SetActive (true);
 		frameInner.SetActive (true);
 		showText.gameObject.SetActive (true);
-		temp = popUp.transform.position;
+		popUpPosition = popUp.transform.position;
 		button.SetActive (true);
 		showText.Size = 40;
 		// Started by name, so it can also be stopped by name. The pop-up closes itself after 2.8
