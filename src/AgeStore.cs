@@ -53,7 +53,7 @@ public class AgeStore : MonoBehaviour {
 		showNumberSecond.Text = secondNumber.ToString();
 		answer = (firstNumber + secondNumber);
 		popUp.SetActive (true);
-		StartCoroutine (ScreenScaleTransform (popUp.transform, 0.5f, popUp.transform.localScale, new Vector3 (1, 1, 1)));
+		StartCoroutine (ScreenScaleTransform (popUp.transform, 0.5f, popUp.transform.localScale, Vector3.one));
 	}
 	
 	
@@ -66,8 +66,7 @@ public class AgeStore : MonoBehaviour {
 	{
 
 		Debug.LogError("Name......"+name.ToString());
-		string name1 = name.ToString();
-		switch (name1)
+		switch (name.ToString())
 		{
 		case "1 (tk2dUIItem)":
 			StoreValue("1");
@@ -174,10 +173,10 @@ public class AgeStore : MonoBehaviour {
 		// The pop-up closes whether the answer was right or wrong, so a wrong answer needs a new
 		// show with new numbers.
 		StartCoroutine (HidePopUp ());
-		StartCoroutine (ScreenScaleTransform (popUp.transform, 0.5f, popUp.transform.localScale, new Vector3 (0f, 0f, 0f)));
+		StartCoroutine (ScreenScaleTransform (popUp.transform, 0.5f, popUp.transform.localScale, Vector3.zero));
 	}
 	    
-	IEnumerator ScreenScaleTransform (Transform transform, float time, Vector3 fromPos, Vector3 toPos)
+	IEnumerator ScreenScaleTransform (Transform transform, float time, Vector3 fromScale, Vector3 toScale)
 	{
 		var t = 0f;
 		while (t < time) {
@@ -185,11 +184,11 @@ public class AgeStore : MonoBehaviour {
 			// Sine easing makes it ease out. Halfway through the time, the scale is about 71% of
 			// the way to the target.
 			nt = Mathf.Sin (nt * Mathf.PI * 0.5f);
-			transform.localScale = Vector3.Lerp (fromPos, toPos, nt);
+			transform.localScale = Vector3.Lerp (fromScale, toScale, nt);
 			yield return null;
 			t += tk2dUITime.deltaTime;
 		}
-		transform.localScale = toPos;
+		transform.localScale = toScale;
 	}
 	        
 	IEnumerator HidePopUp()

@@ -10,7 +10,7 @@ public class HKExitGame : MonoBehaviour {
 
 	public void  ShowExitPopUp()
 	{
-		StartCoroutine (ScreenScaleTransform (transform, 0.5f, transform.localScale, new Vector3 (1, 1, 1)));
+		StartCoroutine (ScreenScaleTransform (transform, 0.5f, transform.localScale, Vector3.one));
 	}
 
 	    
@@ -25,19 +25,19 @@ public class HKExitGame : MonoBehaviour {
 	    {
 
 		// Scaling to zero only hides it visually. The object stays active.
-		StartCoroutine (ScreenScaleTransform (transform, 0.5f, transform.localScale, new Vector3 (0, 0, 0)));
+		StartCoroutine (ScreenScaleTransform (transform, 0.5f, transform.localScale, Vector3.zero));
 	    }
 		
-		IEnumerator ScreenScaleTransform (Transform transform, float time, Vector3 fromPos, Vector3 toPos)
+		IEnumerator ScreenScaleTransform (Transform transform, float time, Vector3 fromScale, Vector3 toScale)
 		{
 			var t = 0f;
 			while (t < time) {
 				var nt = Mathf.Clamp01 (t / time);
 				nt = Mathf.Sin (nt * Mathf.PI * 0.5f);
-				transform.localScale = Vector3.Lerp (fromPos, toPos, nt);
+				transform.localScale = Vector3.Lerp (fromScale, toScale, nt);
 				yield return null;
 				t += tk2dUITime.deltaTime;
 			}
-			transform.localScale = toPos;
+			transform.localScale = toScale;
 		}
 	}

@@ -138,7 +138,6 @@ public class HKFacebookRequest : MonoBehaviour
 		linkName = "Hello Kitty Orchard";
 		linkDescription = "Can you beat my score of "+totalScore.ToString()+" on "+currentLevel+" of the "+currentStageName+"?";
 		link = "http://www.facebook.com";
-		Dictionary<string,string[]> FeedProperties = null ;
 		FB.Feed(
 				toId,
 				link,
@@ -150,7 +149,7 @@ public class HKFacebookRequest : MonoBehaviour
 				actionName,
 				actionLink,
 				reference,
-				FeedProperties,
+				null,
 				HKMonoDevelopSingleton.Instance.FbShareCallBack);
 		}
 
@@ -208,7 +207,6 @@ public class HKFacebookRequest : MonoBehaviour
 				// Index 2 is "app_non_users", so the invite dialog lists only friends who do not
 				// use the app.
 				selectedFilters.Add(FriendFilterTypes[2]);
-				string data = "inviteGrantoo";
 		
 				FB.AppRequest (
 		"SendInviteGrantoo",

@@ -13,15 +13,14 @@ public class HKFullScreenMode : MonoBehaviour {
 	private const int SYSTEM_UI_FLAG_LAYOUT_HIDE_NAVIGATION = 0x00000200;
 	private const int SYSTEM_UI_FLAG_LAYOUT_FULLSCREEN = 0x00000400;
 
-	private AndroidJavaObject activity;
+	private AndroidJavaObject currentActivity;
 	private AndroidJavaObject decorView;
 	
 	public void Start() {
 		AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 		// Gets the window's decor view through the Unity player activity, which is where system UI
 		// visibility is set.
-		AndroidJavaObject currentActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
-		activity = currentActivity;
+		currentActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
 		AndroidJavaObject window = currentActivity.Call<AndroidJavaObject>("getWindow");
 		decorView = window.Call<AndroidJavaObject>("getDecorView");
 		TurnImmersiveModeOn();
@@ -38,11 +37,11 @@ public class HKFullScreenMode : MonoBehaviour {
 		// Sticky immersive mode lets a swipe show the bars for a moment without leaving immersive
 		// mode.
 		// Views may be changed on the UI thread alone, not on the Unity player's.
-		activity.Call("runOnUiThread", new AndroidJavaRunnable(() => decorView.Call("setSystemUiVisibility", SYSTEM_UI_FLAG_IMMERSIVE_STICKY | SYSTEM_UI_FLAG_HIDE_NAVIGATION | SYSTEM_UI_FLAG_FULLSCREEN)));
+		currentActivity.Call("runOnUiThread", new AndroidJavaRunnable(() => decorView.Call("setSystemUiVisibility", SYSTEM_UI_FLAG_IMMERSIVE_STICKY | SYSTEM_UI_FLAG_HIDE_NAVIGATION | SYSTEM_UI_FLAG_FULLSCREEN)));
 	}
 	
 	private void TurnImmersiveModeOff() {
-		activity.Call("runOnUiThread", new AndroidJavaRunnable(() => decorView.Call("setSystemUiVisibility", SYSTEM_UI_FLAG_LAYOUT_FULLSCREEN | SYSTEM_UI_FLAG_LAYOUT_HIDE_NAVIGATION | SYSTEM_UI_FLAG_LAYOUT_STABLE)));
+		currentActivity.Call("runOnUiThread", new AndroidJavaRunnable(() => decorView.Call("setSystemUiVisibility", SYSTEM_UI_FLAG_LAYOUT_FULLSCREEN | SYSTEM_UI_FLAG_LAYOUT_HIDE_NAVIGATION | SYSTEM_UI_FLAG_LAYOUT_STABLE)));
 	}
 
 	private void OnDestroy() {

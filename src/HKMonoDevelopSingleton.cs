@@ -55,8 +55,8 @@ public class HKMonoDevelopSingleton : Singleton<HKMonoDevelopSingleton>
 
 	void Awake()
 	{
-		TextAsset textAsset1 = (TextAsset)Resources.Load("GameData/HKLocalizationData", typeof(TextAsset));
-		_LocalizationData = (IDictionary)ToData(JsonDocument.Parse(textAsset1.text).RootElement);
+		TextAsset localizationData = (TextAsset)Resources.Load("GameData/HKLocalizationData", typeof(TextAsset));
+		_LocalizationData = (IDictionary)ToData(JsonDocument.Parse(localizationData.text).RootElement);
 	}
 
 	private static object ToData(JsonElement element)

@@ -14,9 +14,9 @@ public class Singleton<T> : MonoBehaviour where T : MonoBehaviour
 			if (instance == null) {
 				instance = (T)FindObjectOfType(typeof(T));
 				if (instance == null) {
-					GameObject gameObject1 = new GameObject(typeof(T).Name);
-					DontDestroyOnLoad(gameObject1);
-					instance = gameObject1.AddComponent<T>();
+					GameObject singletonObject = new GameObject(typeof(T).Name);
+					DontDestroyOnLoad(singletonObject);
+					instance = singletonObject.AddComponent<T>();
 				}
 			}
 			return instance;
